@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class AnimatedTexture : MonoBehaviour
+{
+	public int materialIndex = 0;
+	public Vector2 uvAnimationRate = new Vector2( 1.0f, 0.0f );
+	public string textureName = "_MainTex";
+	public string textureBumpName = "_BumpMap";
+	
+	Vector2 uvOffset = Vector2.zero;
+	
+	void LateUpdate() 
+	{
+		uvOffset += (uvAnimationRate * Time.deltaTime/3);
+		if(renderer.enabled)
+		{
+			renderer.materials[materialIndex].SetTextureOffset(textureName, uvOffset);
+			renderer.materials[materialIndex].SetTextureOffset(textureBumpName, uvOffset);
+		}
+	}
+}

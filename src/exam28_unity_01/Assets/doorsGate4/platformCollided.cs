@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class platformCollided : MonoBehaviour {
+
+	public bool isPushed;
+
+	void start () {
+	
+	}
+
+	void OnCollisionEnter(Collision coll){
+		isPushed = true;
+		transform.parent.GetComponent<Animation>().Play("pushedPlatform");
+	}
+	void OnCollisionExit(Collision coll){
+		isPushed = false;
+		transform.parent.GetComponent<Animation>().Play("releasePlatform");
+	}
+}
