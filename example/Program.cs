@@ -21,20 +21,18 @@ public static class Program
 		if (words.Length == 0)
 			return;
 		var rest = string.Join(" ", words.Skip(1));
-		KeyCode[] keys = null;
-		int frames = 0;
 		float[] move = null;
 		switch (words[0])
 		{
 		case "key" when words.Length > 1 && words.Skip(1).All(k => Enum.IsDefined(typeof(KeyCode), k)):
-			keys = words.Skip(1).Select(Enum.Parse<KeyCode>).ToArray();
+			var keys = words.Skip(1).Select(Enum.Parse<KeyCode>).ToArray();
 			foreach (var key in keys)
 				Input.Press(key);
 			Application.RunFrame();
 			foreach (var key in keys)
 				Input.Release(key);
 			return;
-		case "wait" when words.Length == 2 && int.TryParse(words[1], out frames):
+		case "wait" when words.Length == 2 && int.TryParse(words[1], out var frames):
 			for (int i = 0; i < frames; i++)
 				Application.RunFrame();
 			return;

@@ -14,7 +14,6 @@ namespace UnityEngine
 			var source = (GameObject)original;
 			var copy = new GameObject(source.name + "(Clone)");
 			copy.transform.position = position;
-			copy.transform.localEulerAngles = source.transform.localEulerAngles;
 			return copy;
 		}
 	}
@@ -74,11 +73,7 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-		public override string name
-		{
-			get { return gameObject.name; }
-			set { gameObject.name = value; }
-		}
+		public override string name { get { return gameObject.name; } }
 
 		public T GetComponent<T>() where T : Component
 		{
