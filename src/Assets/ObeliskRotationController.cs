@@ -32,6 +32,7 @@ public class ObeliskRotationController : MonoBehaviour
 
 	public Transform barToSanctury;			//Door to sanctury (under altar)
 	private bool isDoorOpen;				//checking if door is opened
+	private bool isKeyEDown;				//E pressed since the last fixed step
 	
 	void Start () 
 	{
@@ -41,10 +42,10 @@ public class ObeliskRotationController : MonoBehaviour
 		Obelisk4PosRot = 1;					//rotationPositionCounter for fourth Obelisk rotation
 
 		{
-			Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(255,17,22,65));
-			Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(255,17,22,65));
-			Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(255,17,22,65));
-			Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(255,17,22,65));
+			Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(255,17,22,65));
+			Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(255,17,22,65));
+			Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(255,17,22,65));
+			Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(255,17,22,65));
 		}
 	}
 
@@ -55,27 +56,32 @@ public class ObeliskRotationController : MonoBehaviour
 			barToSanctury.GetComponent<Animation>().Play("openBars");
 			isDoorOpen = true;
 		}
+		if(Input.GetKeyDown(KeyCode.E))
+		{
+			isKeyEDown = true;
+		}
 	}
 	
 	void FixedUpdate () 
 	{
 		//logic for rotating some Obelisk #
-		if(Input.GetKeyDown(KeyCode.E) && Vector3.Distance(Obelisk1Mesh.position, player.position) < 2.5f)
+		if(isKeyEDown && Vector3.Distance(Obelisk1Mesh.position, player.position) < 2.5f)
 		{
 			IsObelisk1Rot = true;
 		}
-		if(Input.GetKeyDown(KeyCode.E) && Vector3.Distance(Obelisk2Mesh.position, player.position) < 2.5f)
+		if(isKeyEDown && Vector3.Distance(Obelisk2Mesh.position, player.position) < 2.5f)
 		{
 			IsObelisk2Rot = true;
 		}
-		if(Input.GetKeyDown(KeyCode.E) && Vector3.Distance(Obelisk3Mesh.position, player.position) < 2.5f)
+		if(isKeyEDown && Vector3.Distance(Obelisk3Mesh.position, player.position) < 2.5f)
 		{
 			IsObelisk3Rot = true;
 		}
-		if(Input.GetKeyDown(KeyCode.E) && Vector3.Distance(Obelisk4Mesh.position, player.position) < 2.5f)
+		if(isKeyEDown && Vector3.Distance(Obelisk4Mesh.position, player.position) < 2.5f)
 		{
 			IsObelisk4Rot = true;
 		}
+		isKeyEDown = false;
 
 		if(IsObelisk1Rot == true)
 		{
@@ -91,7 +97,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk1PosRot++;
 						IsObelisk1CanOpen = false;
 						{
-							Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(161,97,0,65));
+							Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(161,97,0,65));
 						}
 					}
 				}
@@ -106,7 +112,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk1PosRot++;
 						IsObelisk1CanOpen = false;
 						{
-							Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(22,14,244,65));
+							Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(22,14,244,65));
 						}
 					}
 				}
@@ -121,7 +127,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk1PosRot++;
 						IsObelisk1CanOpen = true;
 						{
-							Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(112,243,255,65));
+							Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(112,243,255,65));
 						}
 					}
 				}
@@ -137,7 +143,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk1PosRot = 1;
 						IsObelisk1CanOpen = false;
 						{
-							Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(255,17,22,65));
+							Obelisk1Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(255,17,22,65));
 						}
 					}
 				}
@@ -157,7 +163,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk2PosRot++;
 						IsObelisk2CanOpen = false;
 						{
-							Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(161,97,0,65));
+							Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(161,97,0,65));
 						}
 					}
 				}
@@ -172,7 +178,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk2PosRot++;
 						IsObelisk2CanOpen = false;
 						{
-							Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(22,14,244,65));
+							Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(22,14,244,65));
 						}
 					}
 				}
@@ -187,7 +193,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk2PosRot++;
 						IsObelisk2CanOpen = false;
 						{
-							Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(112,243,255,65));
+							Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(112,243,255,65));
 						}
 					}
 				}
@@ -203,7 +209,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk2PosRot = 1;
 						IsObelisk2CanOpen = true;
 						{
-							Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(255,17,22,65));
+							Obelisk2Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(255,17,22,65));
 						}
 					}
 				}
@@ -223,7 +229,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk3PosRot++;
 						IsObelisk3CanOpen = false;
 						{
-							Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(161,97,0,65));
+							Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(161,97,0,65));
 						}
 					}
 				}
@@ -238,7 +244,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk3PosRot++;
 						IsObelisk3CanOpen = true;
 						{
-							Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(22,14,244,65));
+							Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(22,14,244,65));
 						}
 					}
 				}
@@ -253,7 +259,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk3PosRot++;
 						IsObelisk3CanOpen = false;
 						{
-							Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(112,243,255,65));
+							Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(112,243,255,65));
 						}
 					}
 				}
@@ -269,7 +275,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk3PosRot = 1;
 						IsObelisk3CanOpen = false;
 						{
-							Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(255,17,22,65));
+							Obelisk3Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(255,17,22,65));
 						}
 					}
 				}
@@ -289,7 +295,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk4PosRot++;
 						IsObelisk4CanOpen = true;
 						{
-							Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(161,97,0,65));
+							Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(161,97,0,65));
 						}
 					}
 				}
@@ -304,7 +310,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk4PosRot++;
 						IsObelisk4CanOpen = true;
 						{
-							Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(22,14,244,65));
+							Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(22,14,244,65));
 						}
 					}
 				}
@@ -319,7 +325,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk4PosRot++;
 						IsObelisk4CanOpen = false;
 						{
-							Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(112,243,255,65));
+							Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(112,243,255,65));
 						}
 					}
 				}
@@ -335,7 +341,7 @@ public class ObeliskRotationController : MonoBehaviour
 						Obelisk4PosRot = 1;
 						IsObelisk4CanOpen = false;
 						{
-							Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color(255,17,22,65));
+							Obelisk4Trail.GetComponentInChildren<TrailRenderer>().renderer.material.SetColor("_TintColor", new Color32(255,17,22,65));
 						}
 					}
 				}

@@ -16,7 +16,9 @@ namespace UnityEngine
 			levels[index]();
 		}
 
-		// one frame: Start once before a behaviour's first update, then FixedUpdate, Update and LateUpdate
+		static float unsteppedTime;
+
+		// one frame: Start once before a behaviour's first update, FixedUpdate once for each fixed step of 0.02 that has passed, then Update and LateUpdate
 		public static void RunFrame()
 		{
 			foreach (var behaviour in Running())
@@ -25,7 +27,10 @@ namespace UnityEngine
 					behaviour.started = true;
 					behaviour.Call("Start");
 				}
-			foreach (var method in new[] { "FixedUpdate", "Update", "LateUpdate" })
+			for (unsteppedTime += Time.deltaTime; unsteppedTime >= 0.02f; unsteppedTime -= 0.02f)
+				foreach (var behaviour in Running())
+					behaviour.Call("FixedUpdate");
+			foreach (var method in new[] { "Update", "LateUpdate" })
 				foreach (var behaviour in Running())
 					behaviour.Call(method);
 			Input.down.Clear();
@@ -76,7 +81,8 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime { get { return 0.02f; } }
+		// the frame time, which the host sets
+		public static float deltaTime = 0.02f;
 	}
 
 	public static class Screen
