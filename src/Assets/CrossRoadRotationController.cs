@@ -4,10 +4,10 @@ public class CrossRoadRotationController : MonoBehaviour
 {
 	public Transform player;
 
-	public Transform statue1Mesh;			//Obelisk1 Мesh
-	public Transform statue2Mesh;			//Obelisk2 Мesh
-	public Transform statue3Mesh;			//Obelisk3 Мesh
-	public Transform statue4Mesh;			//Obelisk4 Мesh
+	public Transform statue1Mesh;			//Obelisk1 Mesh
+	public Transform statue2Mesh;			//Obelisk2 Mesh
+	public Transform statue3Mesh;			//Obelisk3 Mesh
+	public Transform statue4Mesh;			//Obelisk4 Mesh
 
 	private int statue1PosRot;				//Obelisk1 position in rotation cycle
 	private int statue2PosRot;				//Obelisk2 position in rotation cycle

@@ -5,10 +5,10 @@ public class ObeliskRotationController : MonoBehaviour
 	
 	public Transform player;
 
-	public Transform Obelisk1Mesh;			//Obelisk1 Мesh
-	public Transform Obelisk2Mesh;			//Obelisk2 Мesh
-	public Transform Obelisk3Mesh;			//Obelisk3 Мesh
-	public Transform Obelisk4Mesh;			//Obelisk4 Мesh
+	public Transform Obelisk1Mesh;			//Obelisk1 Mesh
+	public Transform Obelisk2Mesh;			//Obelisk2 Mesh
+	public Transform Obelisk3Mesh;			//Obelisk3 Mesh
+	public Transform Obelisk4Mesh;			//Obelisk4 Mesh
 
 	public Transform Obelisk1Trail;			//Obelisk1 Trail
 	public Transform Obelisk2Trail;			//Obelisk2 Trail
