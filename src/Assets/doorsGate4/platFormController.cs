@@ -9,7 +9,7 @@ public class platFormController : MonoBehaviour {
 	bool barsOpen;
 	bool barsClosed = true;
 
-	void start () {
+	void Start () {
 	
 	}
 	

@@ -4,7 +4,7 @@ public class platformCollided : MonoBehaviour {
 
 	public bool isPushed;
 
-	void start () {
+	void Start () {
 	
 	}
 
