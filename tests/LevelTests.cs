@@ -101,8 +101,8 @@ public class LevelTests
 	{
 		var output = Play("wait 1", Turn("Obelisk1Mesh", 3, 44), Turn("Obelisk2Mesh", 4, 44), Turn("Obelisk3Mesh", 2, 44), Turn("Obelisk4Mesh", 1, 44));
 		Assert.Equal(1, Count(output, "barToSanctury: openBars"));
-		Assert.Equal((Color)new Color32(112, 243, 255, 65), Material("Obelisk1Trail").GetColor("_TintColor"));
-		Assert.Equal((Color)new Color32(255, 17, 22, 65), Material("Obelisk2Trail").GetColor("_TintColor"));
+		Assert.Equal(new Color32(112, 243, 255, 65), Material("Obelisk1Trail").GetColor("_TintColor"));
+		Assert.Equal(new Color32(255, 17, 22, 65), Material("Obelisk2Trail").GetColor("_TintColor"));
 		Assert.Equal(268f, Find("Obelisk1Mesh").localEulerAngles.y);
 	}
 
@@ -111,7 +111,7 @@ public class LevelTests
 	{
 		var output = Play(Turn("Obelisk1Mesh", 2, 44), Turn("Obelisk2Mesh", 4, 44), Turn("Obelisk3Mesh", 2, 44), Turn("Obelisk4Mesh", 1, 44));
 		Assert.DoesNotContain("barToSanctury", output);
-		Assert.Equal((Color)new Color32(22, 14, 244, 65), Material("Obelisk1Trail").GetColor("_TintColor"));
+		Assert.Equal(new Color32(22, 14, 244, 65), Material("Obelisk1Trail").GetColor("_TintColor"));
 	}
 
 	[Fact]
